@@ -1,0 +1,5 @@
+// Stand-in for android.content.Context: only the type is used.
+package android.content;
+
+public abstract class Context {
+}
