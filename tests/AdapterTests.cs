@@ -104,13 +104,31 @@ public class AdapterTests {
 	}
 
 	[Fact]
-	public void NativeAdLoadsForTheListener ()
+	public void NativeAdLoadsForTheListenerOrFailsWithoutPlacement ()
+	{
+		var listener = new NativeListener ();
+		var native = new PangleAdNative ();
+		native.InternalLoadNativeAd (new Activity (), listener, null, new Dictionary<string, string> { ["ad_placement_id"] = "native-1" });
+		native.InternalLoadNativeAd (new Activity (), listener, null, new Dictionary<string, string> ());
+		Assert.Equal (new [] { "native ad native-1", "failed 1" }, listener.Events);
+	}
+
+	[Fact]
+	public void OverriddenLoadNativeAdIsCalledFromJavaAndBaseGetsBothExtras ()
 	{
 		var listener = new NativeListener ();
 		var native = new RecordingNative ();
-		native.InternalLoadNativeAd (new Activity (), listener, new Dictionary<string, Java.Lang.Object> { ["n"] = new Java.Lang.Integer (3) }, new Dictionary<string, string> { ["ad_placement_id"] = "native-1" });
-		native.InternalLoadNativeAd (new Activity (), listener, null, new Dictionary<string, string> ());
-		Assert.Equal (new [] { "native ad native-1", "failed 1" }, listener.Events);
+		native.InternalLoadNativeAd (new Activity (), listener, new Dictionary<string, Java.Lang.Object> { ["n"] = new Java.Lang.Integer (3) }, new Dictionary<string, string> { ["ad_placement_id"] = "native-2" });
+		Assert.Equal (3, ((Java.Lang.Integer) native.LocalExtras! ["n"]).IntValue ());
+		Assert.Equal (new [] { "native ad native-2" }, listener.Events);
+	}
+
+	[Fact]
+	public void ExceptionInAManagedListenerReachesTheCaller ()
+	{
+		var listener = new LoadListener { OnLoaded = () => throw new InvalidOperationException ("host refused") };
+		var e = Assert.Throws<Java.Lang.Throwable> (() => new PangleAdInterstitial ().InternalLoad (new Activity (), listener, Data ("inter-2")));
+		Assert.Equal ("host refused", e.Message);
 	}
 
 	[Fact]

@@ -1,7 +1,10 @@
 using System.Collections.Generic;
 using Android.App;
+using Android.Runtime;
 using Android.Widget;
+using Com.Mopub.Mobileads;
 using Com.Mopub.Nativeads;
+using Java.Interop;
 using Xunit;
 
 public class ViewTests {
@@ -16,6 +19,31 @@ public class ViewTests {
 		Assert.Equal (9, ((Java.Lang.Integer) binder.MExtras! ["star"]!).IntValue ());
 		Assert.Equal (10, ((Java.Lang.Integer) binder.MExtras! ["price"]!).IntValue ());
 		binder.MTitleId = 42;
+		binder.MExtras = new Dictionary<string, Java.Lang.Integer> { ["only"] = new Java.Lang.Integer (1) };
 		Assert.Equal (42, binder.MTitleId);
+		Assert.Equal (new [] { "only" }, binder.MExtras.Keys);
+	}
+
+	[Fact]
+	public void HolderFieldsReadAndReplaceTheViewsJavaHolds ()
+	{
+		var activity = new Activity ();
+		var holder = Java.Lang.Object.GetObject<PangleAdNativeViewHolder> (JNIEnv.CreateInstance ("com/mopub/nativeads/PangleAdNativeViewHolder",
+			"(Landroid/content/Context;)V", new JniArgumentValue (activity.Handle)), JniHandleOwnership.TransferLocalRef)!;
+		var held = new Java.Lang.Object? [] { holder.MTitleView, holder.MDescription, holder.MCallToActionView, holder.MAdvertiserNameView, holder.MIcon, holder.MLogoView };
+		Assert.Equal (6, new HashSet<Java.Lang.Object?> (held).Count);
+		Assert.Same (held [0], holder.MTitleView);
+		TextView title = new (activity), description = new (activity), callToAction = new (activity), advertiser = new (activity);
+		ImageView icon = new (activity), logo = new (activity);
+		(holder.MTitleView, holder.MDescription, holder.MCallToActionView, holder.MAdvertiserNameView, holder.MIcon, holder.MLogoView) = (title, description, callToAction, advertiser, icon, logo);
+		Assert.Equal (new Java.Lang.Object [] { title, description, callToAction, advertiser, icon, logo },
+			new Java.Lang.Object? [] { holder.MTitleView, holder.MDescription, holder.MCallToActionView, holder.MAdvertiserNameView, holder.MIcon, holder.MLogoView });
+	}
+
+	[Fact]
+	public void JavaExceptionReachesManagedCodeWithItsMessage ()
+	{
+		var e = Assert.Throws<Java.Lang.Throwable> (() => PangleAdBanner.GetAdSize (null));
+		Assert.Contains ("getAdWidth", e.Message);
 	}
 }

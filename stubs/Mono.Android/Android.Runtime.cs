@@ -161,7 +161,8 @@ namespace Android.Runtime {
 				return Call (fn, self, Member (33, FindClass (cls), name, signature), (IntPtr) a);
 		}
 
-		internal static IntPtr NewObject (string cls, string signature, params JniArgumentValue [] args)
+		// A new Java object of the class, made by the constructor with that signature; a local reference.
+		public static IntPtr CreateInstance (string cls, string signature, params JniArgumentValue [] args)
 		{
 			IntPtr c = FindClass (cls);
 			fixed (JniArgumentValue* a = args)
@@ -306,7 +307,7 @@ namespace Android.Runtime {
 		{
 			if (dictionary == null)
 				return IntPtr.Zero;
-			IntPtr map = JNIEnv.NewObject ("java/util/HashMap", "()V");
+			IntPtr map = JNIEnv.CreateInstance ("java/util/HashMap", "()V");
 			foreach (DictionaryEntry entry in dictionary) {
 				IntPtr key = ToLocal (entry.Key), value = ToLocal (entry.Value);
 				JNIEnv.DeleteLocalRef (JNIEnv.CallVirtual (36, map, "java/util/Map", "put", "(Ljava/lang/Object;Ljava/lang/Object;)Ljava/lang/Object;", new JniArgumentValue (key), new JniArgumentValue (value)));
