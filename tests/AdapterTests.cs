@@ -132,10 +132,15 @@ public class AdapterTests {
 	}
 
 	[Fact]
-	public void RuntimeRegisteredTheBinding ()
+	public void RuntimeRegisteredTheBindingAndEveryTypeResolvesByItsJniName ()
 	{
 		new Activity ();
 		Assert.Contains (typeof (PangleAdBanner).Assembly, TypeManager.RegisteredAssemblies);
-		Assert.Equal (typeof (PangleAdViewBinder.Builder), TypeManager.GetJavaToManagedType ("com/mopub/nativeads/PangleAdViewBinder$Builder"));
+		foreach (var type in typeof (PangleAdBanner).Assembly.GetTypes ()) {
+			if (type.GetCustomAttribute<RegisterAttribute> (false) is not { } register)
+				continue;
+			Assert.Equal (type, TypeManager.GetJavaToManagedType (register.Name));
+			Assert.NotEqual (IntPtr.Zero, type.GetProperty ("class_ref", BindingFlags.Static | BindingFlags.NonPublic)!.GetValue (null));
+		}
 	}
 }
