@@ -67,7 +67,7 @@ namespace Android.Runtime {
 			string javac = Javac ();
 			string libjvm = Path.Combine (Path.GetDirectoryName (Path.GetDirectoryName (javac))!, "lib", "server", "libjvm.so");
 			var create = (delegate* unmanaged<IntPtr*, IntPtr*, long*, int>) NativeLibrary.GetExport (NativeLibrary.Load (libjvm), "JNI_CreateJavaVM");
-			// JavaVMOption { char* optionString; void* extraInfo; } [2]
+			// JavaVMOption { char* optionString; void* extraInfo; } [2]; -Xrs leaves the process's signals to .NET.
 			IntPtr* options = stackalloc IntPtr [4] { Marshal.StringToCoTaskMemUTF8 ("-Djava.class.path=" + ClassPath), IntPtr.Zero, Marshal.StringToCoTaskMemUTF8 ("-Xrs"), IntPtr.Zero };
 			// JavaVMInitArgs { jint version = 1.8; jint nOptions; JavaVMOption* options; jboolean ignoreUnrecognized; }
 			long* args = stackalloc long [3] { 0x00010008 | (2L << 32), (long) options, 0 };
