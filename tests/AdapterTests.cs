@@ -33,6 +33,9 @@ class CountingBanner : PangleAdBanner {
 	}
 }
 
+// A managed type with a letter beyond ASCII in its name: its Java callable wrapper builds in any locale.
+class ZählenderBanner : CountingBanner {}
+
 class RecordingNative : PangleAdNative {
 	public IDictionary<string, Java.Lang.Object>? LocalExtras;
 	protected override void LoadNativeAd (Context? context, CustomEventNative.ICustomEventNativeListener? listener, IDictionary<string, Java.Lang.Object>? localExtras, IDictionary<string, string>? serverExtras)
@@ -70,12 +73,13 @@ public class AdapterTests {
 	[Fact]
 	public void OverriddenLoadIsCalledFromJavaAndBaseReachesJava ()
 	{
-		var banner = new CountingBanner ();
-		var listener = new LoadListener ();
-		banner.InternalLoad (new Activity (), listener, Data ("banner-2"));
-		Assert.Equal (1, banner.Loads);
-		Assert.Equal (new [] { "loaded" }, listener.Events);
-		Assert.Equal ("banner-2", Protected (banner, "AdNetworkId"));
+		foreach (var banner in new [] { new CountingBanner (), new ZählenderBanner () }) {
+			var listener = new LoadListener ();
+			banner.InternalLoad (new Activity (), listener, Data ("banner-2"));
+			Assert.Equal (1, banner.Loads);
+			Assert.Equal (new [] { "loaded" }, listener.Events);
+			Assert.Equal ("banner-2", Protected (banner, "AdNetworkId"));
+		}
 	}
 
 	[Fact]
@@ -126,9 +130,11 @@ public class AdapterTests {
 	[Fact]
 	public void ExceptionInAManagedListenerReachesTheCaller ()
 	{
-		var listener = new LoadListener { OnLoaded = () => throw new InvalidOperationException ("host refused") };
-		var e = Assert.Throws<Java.Lang.Throwable> (() => new PangleAdInterstitial ().InternalLoad (new Activity (), listener, Data ("inter-2")));
-		Assert.Equal ("host refused", e.Message);
+		foreach (string message in new [] { "host refused", "host refused \U0001F389 sale" }) {
+			var listener = new LoadListener { OnLoaded = () => throw new InvalidOperationException (message) };
+			var e = Assert.Throws<Java.Lang.Throwable> (() => new PangleAdInterstitial ().InternalLoad (new Activity (), listener, Data ("inter-2")));
+			Assert.Equal (message, e.Message);
+		}
 	}
 
 	[Fact]

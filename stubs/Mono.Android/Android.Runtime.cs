@@ -118,11 +118,14 @@ namespace Android.Runtime {
 			throw new Java.Lang.Throwable (message);
 		}
 
-		// Hands a managed exception to Java as a pending java.lang.RuntimeException.
+		// Hands a managed exception to Java as a pending java.lang.RuntimeException. The message goes
+		// over as UTF-16, so every character is kept (ThrowNew would need modified UTF-8).
 		internal static void Throw (Exception e)
 		{
-			fixed (byte* message = Utf8 (e.Message))
-				((delegate* unmanaged<IntPtr, IntPtr, byte*, int>) Fn (14)) (Handle, FindClass ("java/lang/RuntimeException"), message);
+			IntPtr message = NewString (e.Message);
+			IntPtr throwable = CreateInstance ("java/lang/RuntimeException", "(Ljava/lang/String;)V", new JniArgumentValue (message));
+			DeleteLocalRef (message);
+			((delegate* unmanaged<IntPtr, IntPtr, int>) Fn (13)) (Handle, throwable);
 		}
 
 		static byte [] Utf8 (string text) => Encoding.UTF8.GetBytes (text + "\0");

@@ -219,7 +219,8 @@ namespace Java.Interop {
 			Type registeredBase = type.BaseType!;
 			while (registeredBase.GetCustomAttribute<RegisterAttribute> (false) == null)
 				registeredBase = registeredBase.BaseType!;
-			string simpleName = Regex.Replace (type.FullName!, @"\W", "_");
+			// ASCII only: javac reads the source file's name in the machine's locale.
+			string simpleName = Regex.Replace (type.FullName!, "[^A-Za-z0-9_]", "_");
 			var interfaces = type.GetInterfaces ().Where (i => i.GetCustomAttribute<RegisterAttribute> (false) != null).ToList ();
 			var source = new StringBuilder ($"package acw;\npublic class {simpleName} extends {JavaName (registeredBase.GetCustomAttribute<RegisterAttribute> (false)!.Name)}");
 			if (interfaces.Count > 0)
