@@ -206,8 +206,8 @@ namespace Com.Mopub.Mobileads {
 				JniArgumentValue* __args = stackalloc JniArgumentValue [2];
 				// A null argument goes over as a zero handle, which is Java null; what Java does
 				// with it is not decided here. The slot order must follow the JNI signature.
-				__args [0] = new JniArgumentValue ((launcherActivity == null) ? IntPtr.Zero : ((global::Java.Lang.Object) launcherActivity).Handle);
-				__args [1] = new JniArgumentValue ((adData == null) ? IntPtr.Zero : ((global::Java.Lang.Object) adData).Handle);
+				__args [0] = new JniArgumentValue ((launcherActivity == null) ? IntPtr.Zero : launcherActivity.Handle);
+				__args [1] = new JniArgumentValue ((adData == null) ? IntPtr.Zero : adData.Handle);
 				bool __rm = _members.InstanceMethods.InvokeVirtualBooleanMethod ("checkAndInitializeSdk.(Landroid/app/Activity;Lcom/mopub/mobileads/AdData;)Z", this, __args);
 				return __rm;
 			} finally {
@@ -225,7 +225,7 @@ namespace Com.Mopub.Mobileads {
 		{
 			try {
 				JniArgumentValue* __args = stackalloc JniArgumentValue [1];
-				__args [0] = new JniArgumentValue ((adData == null) ? IntPtr.Zero : ((global::Java.Lang.Object) adData).Handle);
+				__args [0] = new JniArgumentValue ((adData == null) ? IntPtr.Zero : adData.Handle);
 				// Static call with an empty connector in Register, so managed code cannot override
 				// it and no instance is needed.
 				global::Java.Interop.JniObjectReference __rm = _members.StaticMethods.InvokeObjectMethod ("getAdSize.(Lcom/mopub/mobileads/AdData;)[I", __args);
@@ -260,8 +260,8 @@ namespace Com.Mopub.Mobileads {
 		{
 			try {
 				JniArgumentValue* __args = stackalloc JniArgumentValue [2];
-				__args [0] = new JniArgumentValue ((context == null) ? IntPtr.Zero : ((global::Java.Lang.Object) context).Handle);
-				__args [1] = new JniArgumentValue ((adData == null) ? IntPtr.Zero : ((global::Java.Lang.Object) adData).Handle);
+				__args [0] = new JniArgumentValue ((context == null) ? IntPtr.Zero : context.Handle);
+				__args [1] = new JniArgumentValue ((adData == null) ? IntPtr.Zero : adData.Handle);
 				_members.InstanceMethods.InvokeVirtualVoidMethod ("load.(Landroid/content/Context;Lcom/mopub/mobileads/AdData;)V", this, __args);
 			} finally {
 				global::System.GC.KeepAlive (context);

@@ -170,8 +170,8 @@ namespace Com.Mopub.Mobileads {
 				JniArgumentValue* __args = stackalloc JniArgumentValue [2];
 				// Null becomes a zero handle, which is Java null. Slot order follows the JNI
 				// signature: activity first, then ad data.
-				__args [0] = new JniArgumentValue ((launcherActivity == null) ? IntPtr.Zero : ((global::Java.Lang.Object) launcherActivity).Handle);
-				__args [1] = new JniArgumentValue ((adData == null) ? IntPtr.Zero : ((global::Java.Lang.Object) adData).Handle);
+				__args [0] = new JniArgumentValue ((launcherActivity == null) ? IntPtr.Zero : launcherActivity.Handle);
+				__args [1] = new JniArgumentValue ((adData == null) ? IntPtr.Zero : adData.Handle);
 				bool __rm = _members.InstanceMethods.InvokeVirtualBooleanMethod ("checkAndInitializeSdk.(Landroid/app/Activity;Lcom/mopub/mobileads/AdData;)Z", this, __args);
 				return __rm;
 			} finally {
@@ -206,8 +206,8 @@ namespace Com.Mopub.Mobileads {
 		{
 			try {
 				JniArgumentValue* __args = stackalloc JniArgumentValue [2];
-				__args [0] = new JniArgumentValue ((context == null) ? IntPtr.Zero : ((global::Java.Lang.Object) context).Handle);
-				__args [1] = new JniArgumentValue ((adData == null) ? IntPtr.Zero : ((global::Java.Lang.Object) adData).Handle);
+				__args [0] = new JniArgumentValue ((context == null) ? IntPtr.Zero : context.Handle);
+				__args [1] = new JniArgumentValue ((adData == null) ? IntPtr.Zero : adData.Handle);
 				// Java null is passed for a null context or ad data.
 				_members.InstanceMethods.InvokeVirtualVoidMethod ("load.(Landroid/content/Context;Lcom/mopub/mobileads/AdData;)V", this, __args);
 			} finally {

@@ -26,7 +26,7 @@ namespace Com.Mopub.Nativeads
 			try {
 				// StartCreateInstance is given the runtime type rather than PangleAdNative. A
 				// managed subclass therefore gets a Java object of its own registered class.
-				JniObjectReference o = _members.InstanceMethods.StartCreateInstance ("()V", ((object) this).GetType (), null);
+				JniObjectReference o = _members.InstanceMethods.StartCreateInstance ("()V", GetType (), null);
 				// The local ref is handed to the peer and is not deleted here. The handle must be
 				// set before FinishCreateInstance so that Java code run by the constructor can
 				// resolve this peer.
@@ -85,7 +85,7 @@ namespace Com.Mopub.Nativeads
 			IntPtr native_serverExtras = global::Android.Runtime.JavaDictionary<string, string>.ToLocalJniHandle (serverExtras);
 			try {
 				JniArgumentValue* __args = stackalloc JniArgumentValue [4];
-				__args [0] = new JniArgumentValue ((context == null) ? IntPtr.Zero : ((global::Java.Lang.Object) context).Handle);
+				__args [0] = new JniArgumentValue ((context == null) ? IntPtr.Zero : context.Handle);
 				__args [1] = new JniArgumentValue ((customEventNativeListener == null) ? IntPtr.Zero : ((global::Java.Lang.Object) customEventNativeListener).Handle);
 				__args [2] = new JniArgumentValue (native_localExtras);
 				__args [3] = new JniArgumentValue (native_serverExtras);

@@ -189,7 +189,7 @@ namespace Com.Mopub.Nativeads
 					// The layout id is passed to the Java constructor unchanged. It is the only
 					// value a builder must have.
 					__args [0] = new JniArgumentValue (mLayoutId);
-					var __r = _members.InstanceMethods.StartCreateInstance ("(I)V", ((object) this).GetType (), __args);
+					var __r = _members.InstanceMethods.StartCreateInstance ("(I)V", GetType (), __args);
 					// The peer takes the local ref. FinishCreateInstance then runs the Java
 					// constructor with the same argument.
 					SetHandle (__r.Handle, JniHandleOwnership.TransferLocalRef);
