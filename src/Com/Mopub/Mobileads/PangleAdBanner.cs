@@ -193,8 +193,7 @@ namespace Com.Mopub.Mobileads {
 			// as null and is passed on unchanged.
 			global::Android.App.Activity? launcherActivity = global::Java.Lang.Object.GetObject<global::Android.App.Activity> (native_launcherActivity, JniHandleOwnership.DoNotTransfer)!;
 			global::MoPub.MobileAds.AdData adData = global::Java.Lang.Object.GetObject<global::MoPub.MobileAds.AdData> (native_adData, JniHandleOwnership.DoNotTransfer)!;
-			bool __ret = __this.CheckAndInitializeSdk (launcherActivity, adData);
-			return __ret;
+			return __this.CheckAndInitializeSdk (launcherActivity, adData);
 		}
 #pragma warning restore 0169
 
@@ -208,8 +207,7 @@ namespace Com.Mopub.Mobileads {
 				// with it is not decided here. The slot order must follow the JNI signature.
 				__args [0] = new JniArgumentValue ((launcherActivity == null) ? IntPtr.Zero : launcherActivity.Handle);
 				__args [1] = new JniArgumentValue ((adData == null) ? IntPtr.Zero : adData.Handle);
-				bool __rm = _members.InstanceMethods.InvokeVirtualBooleanMethod ("checkAndInitializeSdk.(Landroid/app/Activity;Lcom/mopub/mobileads/AdData;)Z", this, __args);
-				return __rm;
+				return _members.InstanceMethods.InvokeVirtualBooleanMethod ("checkAndInitializeSdk.(Landroid/app/Activity;Lcom/mopub/mobileads/AdData;)Z", this, __args);
 			} finally {
 				// Keeps the arguments reachable until the Java call returns, so their handles
 				// cannot be released by collection while Java still uses them.

@@ -157,8 +157,7 @@ namespace Com.Mopub.Mobileads {
 			// CheckAndInitializeSdk as null.
 			global::Android.App.Activity? launcherActivity = global::Java.Lang.Object.GetObject<global::Android.App.Activity> (native_launcherActivity, JniHandleOwnership.DoNotTransfer)!;
 			global::MoPub.MobileAds.AdData adData = global::Java.Lang.Object.GetObject<global::MoPub.MobileAds.AdData> (native_adData, JniHandleOwnership.DoNotTransfer)!;
-			bool __ret = __this.CheckAndInitializeSdk (launcherActivity, adData);
-			return __ret;
+			return __this.CheckAndInitializeSdk (launcherActivity, adData);
 		}
 #pragma warning restore 0169
 
@@ -172,8 +171,7 @@ namespace Com.Mopub.Mobileads {
 				// signature: activity first, then ad data.
 				__args [0] = new JniArgumentValue ((launcherActivity == null) ? IntPtr.Zero : launcherActivity.Handle);
 				__args [1] = new JniArgumentValue ((adData == null) ? IntPtr.Zero : adData.Handle);
-				bool __rm = _members.InstanceMethods.InvokeVirtualBooleanMethod ("checkAndInitializeSdk.(Landroid/app/Activity;Lcom/mopub/mobileads/AdData;)Z", this, __args);
-				return __rm;
+				return _members.InstanceMethods.InvokeVirtualBooleanMethod ("checkAndInitializeSdk.(Landroid/app/Activity;Lcom/mopub/mobileads/AdData;)Z", this, __args);
 			} finally {
 				// Both arguments stay reachable until the Java call returns; otherwise collection
 				// could release a handle Java is still reading.

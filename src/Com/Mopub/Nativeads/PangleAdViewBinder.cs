@@ -26,8 +26,7 @@ namespace Com.Mopub.Nativeads
 			get {
 				// Int fields are read and written by value, so there is no reference to release.
 				// Zero and negative ids are stored as given, with no checks on this side.
-				int __ret = _members.InstanceFields.GetInt32Value ("mCallToActionId.I", this);
-				return __ret;
+				return _members.InstanceFields.GetInt32Value ("mCallToActionId.I", this);
 			}
 			set {
 				try {
@@ -42,8 +41,7 @@ namespace Com.Mopub.Nativeads
 		[Register ("mDescriptionTextId")]
 		public int MDescriptionTextId {
 			get {
-				int __ret = _members.InstanceFields.GetInt32Value ("mDescriptionTextId.I", this);
-				return __ret;
+				return _members.InstanceFields.GetInt32Value ("mDescriptionTextId.I", this);
 			}
 			set {
 				try {
@@ -77,8 +75,7 @@ namespace Com.Mopub.Nativeads
 		[Register ("mIconImageId")]
 		public int MIconImageId {
 			get {
-				int __ret = _members.InstanceFields.GetInt32Value ("mIconImageId.I", this);
-				return __ret;
+				return _members.InstanceFields.GetInt32Value ("mIconImageId.I", this);
 			}
 			set {
 				try {
@@ -92,8 +89,7 @@ namespace Com.Mopub.Nativeads
 		[Register ("mLayoutId")]
 		public int MLayoutId {
 			get {
-				int __ret = _members.InstanceFields.GetInt32Value ("mLayoutId.I", this);
-				return __ret;
+				return _members.InstanceFields.GetInt32Value ("mLayoutId.I", this);
 			}
 			set {
 				try {
@@ -107,8 +103,7 @@ namespace Com.Mopub.Nativeads
 		[Register ("mLogoViewId")]
 		public int MLogoViewId {
 			get {
-				int __ret = _members.InstanceFields.GetInt32Value ("mLogoViewId.I", this);
-				return __ret;
+				return _members.InstanceFields.GetInt32Value ("mLogoViewId.I", this);
 			}
 			set {
 				try {
@@ -123,8 +118,7 @@ namespace Com.Mopub.Nativeads
 		public int MMediaViewId {
 			// The value written here is the one that MediaViewIdId on the builder receives.
 			get {
-				int __ret = _members.InstanceFields.GetInt32Value ("mMediaViewId.I", this);
-				return __ret;
+				return _members.InstanceFields.GetInt32Value ("mMediaViewId.I", this);
 			}
 			set {
 				try {
@@ -138,8 +132,7 @@ namespace Com.Mopub.Nativeads
 		[Register ("mSourceId")]
 		public int MSourceId {
 			get {
-				int __ret = _members.InstanceFields.GetInt32Value ("mSourceId.I", this);
-				return __ret;
+				return _members.InstanceFields.GetInt32Value ("mSourceId.I", this);
 			}
 			set {
 				try {
@@ -153,8 +146,7 @@ namespace Com.Mopub.Nativeads
 		[Register ("mTitleId")]
 		public int MTitleId {
 			get {
-				int __ret = _members.InstanceFields.GetInt32Value ("mTitleId.I", this);
-				return __ret;
+				return _members.InstanceFields.GetInt32Value ("mTitleId.I", this);
 			}
 			set {
 				try {
