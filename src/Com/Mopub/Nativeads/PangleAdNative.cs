@@ -26,11 +26,11 @@ namespace Com.Mopub.Nativeads
 			try {
 				// StartCreateInstance is given the runtime type rather than PangleAdNative. A
 				// managed subclass therefore gets a Java object of its own registered class.
-				JniObjectReference o = _members.InstanceMethods.StartCreateInstance ("()V", GetType (), null);
+				JniObjectReference peerReference = _members.InstanceMethods.StartCreateInstance ("()V", GetType (), null);
 				// The local ref is handed to the peer and is not deleted here. The handle must be
 				// set before FinishCreateInstance so that Java code run by the constructor can
 				// resolve this peer.
-				SetHandle (o.Handle, JniHandleOwnership.TransferLocalRef);
+				SetHandle (peerReference.Handle, JniHandleOwnership.TransferLocalRef);
 				_members.InstanceMethods.FinishCreateInstance ("()V", this, null);
 			} finally {
 			}

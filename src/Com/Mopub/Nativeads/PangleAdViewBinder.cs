@@ -116,7 +116,7 @@ namespace Com.Mopub.Nativeads
 		// Metadata.xml XPath field reference: path="/api/package[@name='com.mopub.nativeads']/class[@name='PangleAdViewBinder']/field[@name='mMediaViewId']"
 		[Register ("mMediaViewId")]
 		public int MMediaViewId {
-			// The value written here is the one that MediaViewIdId on the builder receives.
+			// This field holds the id that MediaViewIdId gave the builder.
 			get {
 				return _members.InstanceFields.GetInt32Value ("mMediaViewId.I", this);
 			}
@@ -181,10 +181,10 @@ namespace Com.Mopub.Nativeads
 					// The layout id is passed to the Java constructor unchanged. It is the only
 					// value a builder must have.
 					__args [0] = new JniArgumentValue (mLayoutId);
-					var __r = _members.InstanceMethods.StartCreateInstance ("(I)V", GetType (), __args);
+					var peerReference = _members.InstanceMethods.StartCreateInstance ("(I)V", GetType (), __args);
 					// The peer takes the local ref. FinishCreateInstance then runs the Java
 					// constructor with the same argument.
-					SetHandle (__r.Handle, JniHandleOwnership.TransferLocalRef);
+					SetHandle (peerReference.Handle, JniHandleOwnership.TransferLocalRef);
 					_members.InstanceMethods.FinishCreateInstance ("(I)V", this, __args);
 				} finally {
 				}
